@@ -99,7 +99,7 @@ namespace valsaNor
         private static bool IsPathInDir(string dir, string path)
         {
             // The trailing separator stops "C:\a" from matching "C:\ab\x.dwg".
-            string basedir = Path.GetFullPath(dir).TrimEnd('\\') + "\\";
+            string basedir = Path.GetFullPath(dir).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             string fullpath = Path.GetFullPath(path);
             return fullpath.StartsWith(basedir, StringComparison.OrdinalIgnoreCase);
         }
