@@ -67,10 +67,13 @@ namespace valsaNor.Tests
             return ds.Tables["TFitem"];
         }
 
-        private XElement Item(string section, string name)
+        private void AssertAdded(DialogResult result, string section, string name, string w, string h)
         {
-            return XDocument.Load(xmlpath).Descendants(section).Elements("TFitem")
-                .SingleOrDefault(e => (string)e.Attribute("name") == name);
+            Assert.Equal(DialogResult.OK, result);
+            XElement item = XDocument.Load(xmlpath).Descendants(section).Elements("TFitem")
+                .Single(e => (string)e.Attribute("name") == name);
+            Assert.Equal(w, (string)item.Attribute("W"));
+            Assert.Equal(h, (string)item.Attribute("H"));
         }
 
         [Fact]
@@ -82,11 +85,7 @@ namespace valsaNor.Tests
                 Find<ComboBox>(f, "cmb_jbtf").SelectedIndex = 1;
                 Find<ComboBox>(f, "cmb_addleng").Text = "0.250";
             }, out result);
-
-            Assert.Equal(DialogResult.OK, result);
-            XElement item = Item("StandardTF", "A1+0.250");
-            Assert.Equal("1052", (string)item.Attribute("W"));
-            Assert.Equal("594", (string)item.Attribute("H"));
+            AssertAdded(result, "StandardTF", "A1+0.250", "1052", "594");
         }
 
         [Fact]
@@ -99,11 +98,7 @@ namespace valsaNor.Tests
                 Find<Control>(f, "ii_w").Text = "500";
                 Find<Control>(f, "ii_h").Text = "300";
             }, out result);
-
-            Assert.Equal(DialogResult.OK, result);
-            XElement item = Item("CustomTF", "自定义1");
-            Assert.Equal("500", (string)item.Attribute("W"));
-            Assert.Equal("300", (string)item.Attribute("H"));
+            AssertAdded(result, "CustomTF", "自定义1", "500", "300");
         }
 
         [Theory]
