@@ -56,6 +56,17 @@ namespace XXZX.GMSP.GMSPFileClientForNet2
             return Path.Combine(new[] { server }.Concat(parts).ToArray());
         }
 
+        /// <summary>Maps a server path that must name an existing file.</summary>
+        private string MapFile(string serverpath)
+        {
+            string full = Map(serverpath);
+            if (!File.Exists(full))
+            {
+                throw new FileNotFoundException("No such file on the server: " + serverpath);
+            }
+            return full;
+        }
+
         private string ToServerPath(string fullpath)
         {
             return fullpath.Substring(server.Length).TrimStart(Path.DirectorySeparatorChar).Replace(Path.DirectorySeparatorChar, '\\');
@@ -78,12 +89,7 @@ namespace XXZX.GMSP.GMSPFileClientForNet2
 
         public void DownLoadFile2(string serverfile, string localfile, Action<long> done)
         {
-            string from = Map(serverfile);
-            if (!File.Exists(from))
-            {
-                throw new FileNotFoundException("No such file on the server: " + serverfile);
-            }
-            CopyTo(from, Local(localfile), done);
+            CopyTo(MapFile(serverfile), Local(localfile), done);
         }
 
         public void UploadFile2(string serverfolder, string localfile, Action<long> done)
@@ -94,12 +100,7 @@ namespace XXZX.GMSP.GMSPFileClientForNet2
 
         public void DeleteFile(string path)
         {
-            string full = Map(path);
-            if (!File.Exists(full))
-            {
-                throw new FileNotFoundException("No such file on the server: " + path);
-            }
-            File.Delete(full);
+            File.Delete(MapFile(path));
         }
 
         public bool ExistsFile(string path)
@@ -124,12 +125,7 @@ namespace XXZX.GMSP.GMSPFileClientForNet2
 
         public void CopyFile(string from, string to)
         {
-            string source = Map(from);
-            if (!File.Exists(source))
-            {
-                throw new FileNotFoundException("No such file on the server: " + from);
-            }
-            CopyTo(source, Map(to), null);
+            CopyTo(MapFile(from), Map(to), null);
         }
 
         public DirBaseInfo[] GetDirs(string path, string pattern, SearchOption option)
