@@ -74,7 +74,7 @@ namespace valsaNor
                                 continue;
                             }
                             //下载参照图
-                            DownLoadFile(1,tfileid, tsavepath, true);
+                            DownLoadFile(mn,tfileid, tsavepath, true);
                         }
                     }
                 }
@@ -185,14 +185,20 @@ namespace valsaNor
             catch (Exception ex)
             {
                 // After an error, the upload still counts as done if the server holds a non-empty
-                // file under the bare fileguid path.
-                if(FileClientConfig.Fileclient.ExistsFile(fileguid))
+                // file at the upload target. When that check fails too, the upload's error stands.
+                try
                 {
-                   long filelength = FileClientConfig.Fileclient.GetFileLength(fileguid);
-                    if(filelength>0)
+                    if(FileClientConfig.Fileclient.ExistsFile(FileClientConfig.Rootpath + @"\" + serverpath + @"\" + fileguid))
                     {
-                        res = true;
+                       long filelength = FileClientConfig.Fileclient.GetFileLength(FileClientConfig.Rootpath + @"\" + serverpath + @"\" + fileguid);
+                        if(filelength>0)
+                        {
+                            res = true;
+                        }
                     }
+                }
+                catch (Exception)
+                {
                 }
                 
                 if(!res)

@@ -73,20 +73,21 @@ namespace valsaNor.Tests
         }
 
         [Theory]
-        [InlineData(true)]
-        [InlineData(false)]
-        public void J13_DownloadsDrawingWithReferences(bool czdir)
+        [InlineData(1, true)]
+        [InlineData(1, false)]
+        [InlineData(2, true)]
+        public void J13_DownloadsDrawingWithReferences(int mn, bool czdir)
         {
-            Put(9101, G + "1", "plan");
-            Put(9101, G + "2", "grid");
-            Put(9101, G + "3", "frame");
+            Put(9100 + mn, G + "1", "plan" + mn);
+            Put(9100 + mn, G + "2", "grid" + mn);
+            Put(9100 + mn, G + "3", "frame" + mn);
             string save = Win("办公楼平面图.dwg");
 
-            string shown = Shown(() => CADFileClientForNet2Class.DownLoadFile(1, "F1", save, czdir));
+            string shown = Shown(() => CADFileClientForNet2Class.DownLoadFile(mn, "F1", save, czdir));
 
-            Assert.Equal("plan", File.ReadAllText(Path.Combine(local, "办公楼平面图.dwg")));
-            Assert.Equal("grid", File.ReadAllText(Path.Combine(local, "轴网.dwg")));
-            Assert.Equal("frame", File.ReadAllText(Path.Combine(local, "图框.dwg")));
+            Assert.Equal("plan" + mn, File.ReadAllText(Path.Combine(local, "办公楼平面图.dwg")));
+            Assert.Equal("grid" + mn, File.ReadAllText(Path.Combine(local, "轴网.dwg")));
+            Assert.Equal("frame" + mn, File.ReadAllText(Path.Combine(local, "图框.dwg")));
             Assert.Contains("下载完成！", shown);
             Assert.Contains("DWGDelPZ2 " + Win("轴网.dwg") + ": TK,印章图层", shown);
             Assert.Equal(czdir, shown.Contains("DWGDelPZ2 " + save + ": TK,印章图层"));
