@@ -47,9 +47,11 @@ namespace valsaNor
                 {
                     reqStream.Write(bs, 0, bs.Length);
                 }
-                HttpWebResponse myResponse = (HttpWebResponse)myRequest.GetResponse();
-                StreamReader sr = new StreamReader(myResponse.GetResponseStream(), Encoding.UTF8);
-                responseResultString = sr.ReadToEnd();
+                using (HttpWebResponse myResponse = (HttpWebResponse)myRequest.GetResponse())
+                using (StreamReader sr = new StreamReader(myResponse.GetResponseStream(), Encoding.UTF8))
+                {
+                    responseResultString = sr.ReadToEnd();
+                }
             }
             catch (Exception)
             {
@@ -82,9 +84,11 @@ namespace valsaNor
                 {
                     reqStream.Write(bs, 0, bs.Length);
                 }
-                HttpWebResponse myResponse = (HttpWebResponse)myRequest.GetResponse();
-                StreamReader sr = new StreamReader(myResponse.GetResponseStream(), Encoding.UTF8);
-                responseResultString = sr.ReadToEnd();
+                using (HttpWebResponse myResponse = (HttpWebResponse)myRequest.GetResponse())
+                using (StreamReader sr = new StreamReader(myResponse.GetResponseStream(), Encoding.UTF8))
+                {
+                    responseResultString = sr.ReadToEnd();
+                }
             }
             catch (Exception)
             {
@@ -383,9 +387,10 @@ namespace valsaNor
         {
             DataTable dt = new DataTable();
 
-            // Query values in these wrappers are inserted with String.Format as given, with no URL
-            // encoding. A value containing '&', '=', '#' or '+' changes which parameters the
-            // server receives. The body-based calls such as LoginValidate avoid this.
+            // Query values in these wrappers are inserted with String.Format as given; only free
+            // text (project fields and names, descriptions, suggestions, messages) is URL-encoded.
+            // Any other value containing '&', '=', '#' or '+' changes which parameters the server
+            // receives. The body-based calls such as LoginValidate avoid this.
             string surl = System.String.Format("{0}LoginUser/GetDepartTreeList?parentDepartCode={1}", sturl,parentDepartCode);
             string errmsg = "";
             // errmsg is local and discarded, so a failure surfaces only as an empty table.
@@ -587,7 +592,7 @@ namespace valsaNor
                 , start
                 , number
                 , departcode
-                , prjname);
+                , HttpUtility.UrlEncode(prjname));
             string errmsg = "";
             dt = UrlToDataTable(surl, ref errmsg);
             return dt;
@@ -598,16 +603,15 @@ namespace valsaNor
 
             string surl = System.String.Format("{0}Project/GetUserProjectList?usernum={1}&prjname={2}", sturl
                 , usernum
-                , prjname);
+                , HttpUtility.UrlEncode(prjname));
             string errmsg = "";
             dt = UrlToDataTable(surl, ref errmsg);
             return dt;
         }
 
         /// <summary>
-        /// The two JSON arguments are placed in the URL unencoded. Their braces, quotes and any
-        /// '&amp;' reach the server only as far as the URL allows, and long JSON adds to the URL
-        /// length.
+        /// The text and the two JSON arguments are URL-encoded into the query, so their braces,
+        /// quotes, '#', '+' and '&amp;' reach the server intact. Long JSON adds to the URL length.
         /// </summary>
         public static int AddProject( string PrjYear, string PrjName, string Contact, string ContactPhone, string PrjLocation, string DepartCode, string PrjTypeId, 
             string PrjDescribe, string TemplateId, string ProvinceId, string CityId, string PrjMemberJson,string PrjRoleUserJson)
@@ -619,18 +623,18 @@ namespace valsaNor
             surl = System.String.Format(surl
                 , sturl
                 , PrjYear
-                , PrjName
-                , Contact
-                , ContactPhone
-                , PrjLocation
+                , HttpUtility.UrlEncode(PrjName)
+                , HttpUtility.UrlEncode(Contact)
+                , HttpUtility.UrlEncode(ContactPhone)
+                , HttpUtility.UrlEncode(PrjLocation)
                 , DepartCode
                 , PrjTypeId
-                , PrjDescribe
+                , HttpUtility.UrlEncode(PrjDescribe)
                 , TemplateId
                 , ProvinceId
                 , CityId
-                , PrjMemberJson
-                , PrjRoleUserJson);
+                , HttpUtility.UrlEncode(PrjMemberJson)
+                , HttpUtility.UrlEncode(PrjRoleUserJson));
             string errmsg = "";
             int result = UrlResToInt(surl, ref errmsg);
             return result;
@@ -650,18 +654,18 @@ namespace valsaNor
             surl = System.String.Format(surl
                 , sturl
                 , PrjYear
-                , PrjName
-                , Contact
-                , ContactPhone
-                , PrjLocation
+                , HttpUtility.UrlEncode(PrjName)
+                , HttpUtility.UrlEncode(Contact)
+                , HttpUtility.UrlEncode(ContactPhone)
+                , HttpUtility.UrlEncode(PrjLocation)
                 , DepartCode
                 , PrjTypeId
-                , PrjDescribe
+                , HttpUtility.UrlEncode(PrjDescribe)
                 , TemplateId
                 , ProvinceId
                 , CityId
-                , PrjMemberJson
-                , PrjRoleUserJson
+                , HttpUtility.UrlEncode(PrjMemberJson)
+                , HttpUtility.UrlEncode(PrjRoleUserJson)
                 ,PrjID);
             string errmsg = "";
             int result = UrlResToInt(surl, ref errmsg);
@@ -1103,7 +1107,7 @@ namespace valsaNor
             // The user number is taken from the current session in ArxDbData.globvalue, not from a
             // parameter. Only the user signed in to the add-in can build a template through this
             // call.
-            string surl = System.String.Format("{0}Template/BuildProjectTemplate?prjid={1}&templateId={2}&usernum={3}&prjname={4}", sturl, prjId, templateId, ArxDbData.globvalue.instance().Usernum, prjname);
+            string surl = System.String.Format("{0}Template/BuildProjectTemplate?prjid={1}&templateId={2}&usernum={3}&prjname={4}", sturl, prjId, templateId, ArxDbData.globvalue.instance().Usernum, HttpUtility.UrlEncode(prjname));
             string errmsg = "";
             int result = UrlResToInt(surl, ref errmsg);
             return result;
@@ -1217,7 +1221,7 @@ namespace valsaNor
 
             string surl = System.String.Format(
                 "{0}DrawingCheck/SubmitDrawingCheck?prjid={1}&fileid={2}&descript={3}&applyusernum={4}&proofreadernum={5}&flowid={6}"
-                , sturl, prjid, fileid, descript,  applyusernum, proofreadernum,flowid);
+                , sturl, prjid, fileid, HttpUtility.UrlEncode(descript),  applyusernum, proofreadernum,flowid);
             int result = UrlResToInt(surl, ref errmsg);
             return result;
         }
@@ -1308,7 +1312,7 @@ namespace valsaNor
 
             string surl = System.String.Format(
                "{0}DrawingCheck/SubmitSourceSmall?prjid={1}&fileid={2}&descript={3}&applyusernum={4}&receiveusers={5}"
-               , sturl, prjid, fileid, descript, applyusernum , receiveusers);
+               , sturl, prjid, fileid, HttpUtility.UrlEncode(descript), applyusernum , receiveusers);
             int result = UrlResToInt(surl, ref errmsg);
             return result;
         }
@@ -1318,7 +1322,7 @@ namespace valsaNor
 
             string surl = System.String.Format(
                "{0}DrawingCheck/SubmitSource?prjid={1}&fileid={2}&descript={3}&applyusernum={4}&proofreadernum={5}&receiveusers={6}"
-               , sturl, prjid, fileid, descript, applyusernum, proofreadernum ,receiveusers);
+               , sturl, prjid, fileid, HttpUtility.UrlEncode(descript), applyusernum, proofreadernum ,receiveusers);
             int result = UrlResToInt(surl, ref errmsg);
             return result;
         }
@@ -1352,7 +1356,7 @@ namespace valsaNor
 
             string surl = System.String.Format("{0}DrawingCheck/AddReviewSuggest?fileid={1}&suggesttext={2}&suggestposition={3}&auditid={4}&suggesttype={5}&suggestusernum={6}&suggesttextheight={7}&strbh={8}", sturl, 
             fileid
-            , suggesttext
+            , HttpUtility.UrlEncode(suggesttext)
             , suggestposition
             , auditid
             , suggesttype
@@ -1398,7 +1402,7 @@ namespace valsaNor
 
             string surl = System.String.Format(
                 "{0}DrawingCheck/SubmitProofread?prjid={1}&fileid={2}&descript={3}&applyusernum={4}&proofreadernum={5}&flowid={6}"
-                , sturl, prjid, fileid, descript, applyusernum, proofreadernum, flowid);
+                , sturl, prjid, fileid, HttpUtility.UrlEncode(descript), applyusernum, proofreadernum, flowid);
             int result = UrlResToInt(surl, ref errmsg);
             return result;
         }
@@ -1408,7 +1412,7 @@ namespace valsaNor
 
             string surl = System.String.Format(
                 "{0}DrawingCheck/SubmitVerify?prjid={1}&fileid={2}&descript={3}&applyusernum={4}&proofreadernum={5}&flowid={6}"
-                , sturl, prjid, fileid, descript, applyusernum, proofreadernum ,flowid);
+                , sturl, prjid, fileid, HttpUtility.UrlEncode(descript), applyusernum, proofreadernum ,flowid);
             int result = UrlResToInt(surl, ref errmsg);
             return result;
         }
@@ -1444,7 +1448,7 @@ namespace valsaNor
         public static int UpdateReviewSuggestById(string id, string suggesttext, string suggestposition, string txth, string remark, ref string errmsg)
         {
 
-            string surl = System.String.Format("{0}DrawingCheck/UpdateReviewSuggestById?id={1}&suggesttext={2}&suggestposition={3}&txth={4}&remark={5}", sturl, id, suggesttext, suggestposition, txth, remark);
+            string surl = System.String.Format("{0}DrawingCheck/UpdateReviewSuggestById?id={1}&suggesttext={2}&suggestposition={3}&txth={4}&remark={5}", sturl, id, HttpUtility.UrlEncode(suggesttext), suggestposition, txth, HttpUtility.UrlEncode(remark));
             int result = UrlResToInt(surl, ref errmsg);
             return result;
         }
@@ -1605,8 +1609,8 @@ namespace valsaNor
 
         /// <summary>
         /// The sender is always the session user from globvalue. The fields are sent both in the
-        /// query string, unencoded, and in the form body, so the body copy is the one that keeps
-        /// special characters intact.
+        /// query string and in the form body; the message is URL-encoded in both, so the two
+        /// copies agree.
         /// </summary>
         public static int AddMsg(string msgtype, string receiveusernum,string contentid, string msg,string prjid,string fileid )
         {
@@ -1621,7 +1625,7 @@ namespace valsaNor
             dic.Add("prjid", prjid);
             dic.Add("fileid", fileid);
             string surl = System.String.Format("{0}MQMessage/AddMsg", sturl);
-            surl = System.String.Format("{0}MQMessage/AddMsg?msgtype={1}&sendusernum={2}&receiveusernum={3}&contentid={4}&msg={5}&prjid={6}&fileid={7}", sturl, msgtype, sendusernum, receiveusernum,contentid,msg,prjid,fileid);
+            surl = System.String.Format("{0}MQMessage/AddMsg?msgtype={1}&sendusernum={2}&receiveusernum={3}&contentid={4}&msg={5}&prjid={6}&fileid={7}", sturl, msgtype, sendusernum, receiveusernum,contentid,HttpUtility.UrlEncode(msg),prjid,fileid);
             string errmsg = "";
             int result = UrlResToInt(surl, dic, ref errmsg);
             return result;

@@ -43,6 +43,8 @@ namespace valsaNor.Tests
             Assert.Equal(2, WebService2019.GetProjectList(0, 10, "D01", "").Rows.Count);
             Assert.Equal("P2", Cell(WebService2019.GetUserProjectList("1002", ""), "PrjID"));
             Assert.Equal(3, WebService2019.AddProject("2026", "新项目", "张三", "010", "北京", "D01", "1", "", "T1", "11", "1101", "[]", "[]"));
+            Assert.Equal(4, WebService2019.AddProject("2026", "1#楼", "张三", "+86 10", "北京", "D01", "1", "1#楼&2#楼", "T1", "11", "1101",
+                "[{\"UserNum\":\"1001\",\"Name\":\"A&B\"}]", "[]"));
             Assert.Equal("北京", Cell(WebService2019.GetProjectFullInfo("P1"), "PrjLocation"));
             Assert.Equal(1, WebService2019.DeleteProject("P2"));
         }
@@ -86,6 +88,7 @@ namespace valsaNor.Tests
             string errmsg = "";
             Assert.Equal(1, WebService2019.SubmitDrawingCheck("P1", "F1", "请校对", "1001", "1002", "1", ref errmsg));
             Assert.Equal("", errmsg);
+            Assert.Equal(2, WebService2019.SubmitDrawingCheck("P1", "F1", "1#楼&2#楼 +A", "1001", "1002", "1", ref errmsg));
             Assert.Equal("R1", Cell(WebService2019.GetUnApprovedList(0, 10, "1002", "1", "1"), "Id"));
             Assert.Equal(0, WebService2019.GetUnApprovedList(0, 10, "1001", "1", "1").Rows.Count);
             Assert.Equal(1, WebService2019.AlreadyApprovedReceive("R1"));
@@ -98,6 +101,7 @@ namespace valsaNor.Tests
             Assert.Equal(2, WebService2019.GetReviewSuggest("F1", "1").Rows.Count);
             Assert.Equal(2, WebService2019.GetFileSuggestMaxBH("F1"));
             Assert.Equal(3, WebService2019.AddReviewSuggest("F1", "缺少标注", "1.5,2.5", "1", "1", "1002", "2.5", "3"));
+            Assert.Equal(4, WebService2019.AddReviewSuggest("F1", "1#楼&2#楼 +A", "1.5,2.5", "1", "1", "1002", "2.5", "4"));
         }
 
         [Fact]
