@@ -186,11 +186,13 @@ namespace valsaNor
             {
                 // After an error, the upload still counts as done if the server holds a non-empty
                 // file at the upload target. When that check fails too, the upload's error stands.
+                // Rootpath was refreshed for this module by the upload's own Fileclient read.
+                string serverfile = FileClientConfig.Rootpath + @"\" + serverpath + @"\" + fileguid;
                 try
                 {
-                    if(FileClientConfig.Fileclient.ExistsFile(FileClientConfig.Rootpath + @"\" + serverpath + @"\" + fileguid))
+                    if(FileClientConfig.Fileclient.ExistsFile(serverfile))
                     {
-                       long filelength = FileClientConfig.Fileclient.GetFileLength(FileClientConfig.Rootpath + @"\" + serverpath + @"\" + fileguid);
+                       long filelength = FileClientConfig.Fileclient.GetFileLength(serverfile);
                         if(filelength>0)
                         {
                             res = true;
