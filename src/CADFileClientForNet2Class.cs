@@ -205,7 +205,7 @@ namespace valsaNor
                 
                 if(!res)
                 {
-                    errmsg = ex.Message.ToString();
+                    errmsg = ex.Message;
                 }
                 
             }

@@ -46,7 +46,7 @@ namespace valsaNor
             if (tabname == "tab_bz")
             {
                 xmlpathname = "StandardTF";
-                string b = cmb_jbtf.Text.ToString();
+                string b = cmb_jbtf.Text;
                 string addl = cmb_addleng.Text;
                 name = cmb_jbtf.Text + "+" + addl;
                 double al = 0;
@@ -71,7 +71,7 @@ namespace valsaNor
                     MessageBox.Show("长宽均需大于0mm", "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
-                 width = ii_w.Text.ToString(); height = ii_h.Text.ToString();
+                 width = ii_w.Text; height = ii_h.Text;
             }
             if (name.Trim() == "")
             {

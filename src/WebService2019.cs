@@ -32,7 +32,7 @@ namespace valsaNor
                 // The body is sent exactly as given, with no encoding. Callers that need form
                 // encoding build the string with BuildQuery first, as LoginValidate does. An empty
                 // string sends a zero-length body.
-                byte[] bs = Encoding.UTF8.GetBytes(param.ToString());
+                byte[] bs = Encoding.UTF8.GetBytes(param);
                 HttpWebRequest myRequest = WebRequest.Create(strurl) as HttpWebRequest;
                 myRequest.Method = "POST";
                 myRequest.ContentType = "application/x-www-form-urlencoded;charset=utf8";
@@ -247,7 +247,7 @@ namespace valsaNor
             catch (Exception e)
             {
 
-                errmsg = e.Message.ToString();
+                errmsg = e.Message;
             }            
 
             return dtResult;
@@ -304,7 +304,7 @@ namespace valsaNor
                 ServerResponseResult resp = Newtonsoft.Json.JsonConvert.DeserializeObject<ServerResponseResult>(responseResultString);
                 if (!resp.Success)
                 {
-                    errmsg = resp.Error.Message.ToString();
+                    errmsg = resp.Error.Message;
                     return -1;
                 }
                 // Data must be a number or a numeric string in Int32 range. A null Data throws a
@@ -337,7 +337,7 @@ namespace valsaNor
                 ServerResponseResult resp = Newtonsoft.Json.JsonConvert.DeserializeObject<ServerResponseResult>(responseResultString);
                 if (!resp.Success)
                 {
-                    errmsg = resp.Error.Message.ToString();
+                    errmsg = resp.Error.Message;
                     return -1;
                 }
                 result = Convert.ToInt32(resp.Data.ToString());
