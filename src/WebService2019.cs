@@ -1624,8 +1624,7 @@ namespace valsaNor
             dic.Add("msg", msg);
             dic.Add("prjid", prjid);
             dic.Add("fileid", fileid);
-            string surl = System.String.Format("{0}MQMessage/AddMsg", sturl);
-            surl = System.String.Format("{0}MQMessage/AddMsg?msgtype={1}&sendusernum={2}&receiveusernum={3}&contentid={4}&msg={5}&prjid={6}&fileid={7}", sturl, msgtype, sendusernum, receiveusernum,contentid,HttpUtility.UrlEncode(msg),prjid,fileid);
+            string surl = System.String.Format("{0}MQMessage/AddMsg?msgtype={1}&sendusernum={2}&receiveusernum={3}&contentid={4}&msg={5}&prjid={6}&fileid={7}", sturl, msgtype, sendusernum, receiveusernum,contentid,HttpUtility.UrlEncode(msg),prjid,fileid);
             string errmsg = "";
             int result = UrlResToInt(surl, dic, ref errmsg);
             return result;
@@ -1664,17 +1663,16 @@ namespace valsaNor
                     return dic;
                 }
 
-                ServerResponseResult rgdr = Newtonsoft.Json.JsonConvert.DeserializeObject<ServerResponseResult>(responseResultString);
-                if (rgdr.Success)
+                ServerResponseResult resp = Newtonsoft.Json.JsonConvert.DeserializeObject<ServerResponseResult>(responseResultString);
+                if (resp.Success)
                 {
-                    Object lstobj = rgdr.Data;
-                    // A JSON null Data makes lstobj null, and ToString then throws. That exception
+                    // A JSON null Data makes resp.Data null, and ToString then throws. That exception
                     // is swallowed, and the empty dictionary created above is returned.
-                    dic = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, string>>(lstobj.ToString());
+                    dic = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, string>>(resp.Data.ToString());
                 }
                 else
                 {
-                    errmsg = rgdr.Error.Message;
+                    errmsg = resp.Error.Message;
                 }
             }
             catch (Exception)
@@ -1693,8 +1691,7 @@ namespace valsaNor
             Dictionary<string, string> dics = new Dictionary<string, string>();
             dics.Add("prjid", prjid);
             dics.Add("filename", filename);
-            string surl = "";
-            surl = System.String.Format("{0}DirFile/GetFileInfoByFileName", sturl);
+            string surl = System.String.Format("{0}DirFile/GetFileInfoByFileName", sturl);
             Dictionary<string, string> dic = UrlToDic(surl, dics, ref errmsg);
             return dic;
         }
