@@ -46,7 +46,7 @@ namespace valsaNor
             if (tabname == "tab_bz")
             {
                 xmlpathname = "StandardTF";
-                string b = cmb_jbtf.Text;
+                string jbtf = cmb_jbtf.Text;
                 string addl = cmb_addleng.Text;
                 name = cmb_jbtf.Text + "+" + addl;
                 double al = 0;
@@ -56,10 +56,10 @@ namespace valsaNor
                     MessageBox.Show("加长长度是须为数字！", "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
-                height = PubPrintingClass.DicAdef_h[b].ToString();
+                height = PubPrintingClass.DicAdef_h[jbtf].ToString();
                 // Only the width is lengthened, and it is rounded up. For example, a base width of
                 // 100 with 0.125 gives ceil(112.5) = 113.
-                width = Math.Ceiling(PubPrintingClass.DicAdef_w[b]*(1+al)).ToString();
+                width = Math.Ceiling(PubPrintingClass.DicAdef_w[jbtf]*(1+al)).ToString();
             }
             else
             {
