@@ -58,7 +58,7 @@ namespace valsaNor.Tests
         }
 
         [Fact]
-        public void J12_ModuleServerSelection()
+        public void ModuleServerSelection()
         {
             Assert.Equal(new[] { "DesCADFile", "DesCADUpdateFile", "DesCADUpdateFile_Manage", "DesCADFile_StandardFile", "DesCADFile_DAQ" },
                 Enumerable.Range(1, 5).Select(mn => FileClientConfig.Dic_mn[mn]));
@@ -76,7 +76,7 @@ namespace valsaNor.Tests
         [InlineData(1, true)]
         [InlineData(1, false)]
         [InlineData(2, true)]
-        public void J13_DownloadsDrawingWithReferences(int mn, bool czdir)
+        public void DownloadsDrawingWithReferences(int mn, bool czdir)
         {
             Put(9100 + mn, G + "1", "plan" + mn);
             Put(9100 + mn, G + "2", "grid" + mn);
@@ -94,7 +94,7 @@ namespace valsaNor.Tests
         }
 
         [Fact]
-        public void J13_SkipsReferenceOutsideTheFolder()
+        public void SkipsReferenceOutsideTheFolder()
         {
             Put(9101, G + "9", "xref");
             Put(9101, G + "2", "grid");
@@ -108,7 +108,7 @@ namespace valsaNor.Tests
         }
 
         [Fact]
-        public void J13_OpenDrawingIsKeptAndUnknownFileFails()
+        public void OpenDrawingIsKeptAndUnknownFileFails()
         {
             Put(9101, G + "1", "plan");
             string open = Win("open.dwg");
@@ -127,7 +127,7 @@ namespace valsaNor.Tests
         }
 
         [Fact]
-        public void J14_DeletesRecordThenStoredFiles()
+        public void DeletesRecordThenStoredFiles()
         {
             string current = Put(9101, G + "1", "v2");
             string earlier = Put(9101, G + "0", "v1");
@@ -141,7 +141,7 @@ namespace valsaNor.Tests
         }
 
         [Fact]
-        public void J15_UploadsUnderGuid()
+        public void UploadsUnderGuid()
         {
             File.WriteAllText(Path.Combine(local, "a.dwg"), "drawing");
             string errmsg = "";
@@ -156,7 +156,7 @@ namespace valsaNor.Tests
         }
 
         [Fact]
-        public void J16_DownloadDeleteCopyByPath()
+        public void DownloadDeleteCopyByPath()
         {
             Put(9102, "DesCADUpdateFile/a.txt", "text");
             string errmsg = "";
@@ -175,7 +175,7 @@ namespace valsaNor.Tests
         }
 
         [Fact]
-        public void J17_ListsAllLevelsAndCreatesFolder()
+        public void ListsAllLevelsAndCreatesFolder()
         {
             Put(9103, "DesCADUpdateFile_Manage/a/b/c.dwg", "abc");
             DirBaseInfo[] dirs = null;

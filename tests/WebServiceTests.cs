@@ -15,7 +15,7 @@ namespace valsaNor.Tests
         }
 
         [Fact]
-        public void J1_SignInPasswordsAndModules()
+        public void SignInPasswordsAndModules()
         {
             string errmsg = "";
             DataTable user = WebService2019.LoginValidate("1001", "123456", ref errmsg);
@@ -28,7 +28,7 @@ namespace valsaNor.Tests
         }
 
         [Fact]
-        public void J2_DepartmentsUsersRoles()
+        public void DepartmentsUsersRoles()
         {
             Assert.Equal(2, WebService2019.GetDepartTreeList("D00").Rows.Count);
             Assert.Equal("1001", Cell(WebService2019.GetUserByDepartCode("D01"), "UserNum"));
@@ -38,7 +38,7 @@ namespace valsaNor.Tests
         }
 
         [Fact]
-        public void J3_ProjectsAndMembers()
+        public void ProjectsAndMembers()
         {
             Assert.Equal(2, WebService2019.GetProjectList(0, 10, "D01", "").Rows.Count);
             Assert.Equal("P2", Cell(WebService2019.GetUserProjectList("1002", ""), "PrjID"));
@@ -50,7 +50,7 @@ namespace valsaNor.Tests
         }
 
         [Fact]
-        public void J4_FolderTreesAndFileRecords()
+        public void FolderTreesAndFileRecords()
         {
             string errmsg = "";
             Assert.Equal(2, WebService2019.GetProjectFolderTree("P1").Rows.Count);
@@ -66,7 +66,7 @@ namespace valsaNor.Tests
         }
 
         [Fact]
-        public void J5_ConfigurationLists()
+        public void ConfigurationLists()
         {
             Assert.Equal(5, WebService2019.GetFileConfig().Rows.Count);
             Assert.Equal("北京市", Cell(WebService2019.GetCityByProvince("11"), "CityName"));
@@ -74,7 +74,7 @@ namespace valsaNor.Tests
         }
 
         [Fact]
-        public void J6_Templates()
+        public void Templates()
         {
             globvalue.instance().Usernum = "1001";
             Assert.Equal("民用建筑模板", Cell(WebService2019.GetTemplate("T1"), "TemplateName"));
@@ -83,7 +83,7 @@ namespace valsaNor.Tests
         }
 
         [Fact]
-        public void J7_ReviewFlow()
+        public void ReviewFlow()
         {
             string errmsg = "";
             Assert.Equal(1, WebService2019.SubmitDrawingCheck("P1", "F1", "请校对", "1001", "1002", "1", ref errmsg));
@@ -96,7 +96,7 @@ namespace valsaNor.Tests
         }
 
         [Fact]
-        public void J8_ReviewSuggestions()
+        public void ReviewSuggestions()
         {
             Assert.Equal(2, WebService2019.GetReviewSuggest("F1", "1").Rows.Count);
             Assert.Equal(2, WebService2019.GetFileSuggestMaxBH("F1"));
@@ -105,21 +105,21 @@ namespace valsaNor.Tests
         }
 
         [Fact]
-        public void J9_Archive()
+        public void Archive()
         {
             Assert.Equal(2, WebService2019.ArchiveFileList("1001", "F1,F2"));
             Assert.Equal("F1", Cell(WebService2019.GetArchiveFileByPrj("P1"), "FileId"));
         }
 
         [Fact]
-        public void J10_Tasks()
+        public void Tasks()
         {
             Assert.Equal("K1", Cell(WebService2019.GetTaskList("P1", "1001"), "TaskId"));
             Assert.Equal(1, WebService2019.TaskFinish("K1"));
         }
 
         [Fact]
-        public void J11_Messages()
+        public void Messages()
         {
             globvalue.instance().Usernum = "1001";
             Assert.Equal(1, WebService2019.AddMsg("1", "1002", "R1", "请校对", "P1", "F1"));
